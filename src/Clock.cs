@@ -107,9 +107,9 @@ public class Clock
     {
         if (running && Time.realtimeSinceStartup >= (TimeStamp + 1))
         {
-            // The stamp is set to now rather than adding one second, so the lateness of each Tick
-            // call is lost and the clock drifts behind.
-            TimeStamp = Time.realtimeSinceStartup;
+            // The stamp moves on by one second rather than to now, so a late Tick call is made up
+            // by the next ones and the clock keeps up with real time.
+            TimeStamp += 1;
             seconds++;
 
             // Only one carry per Tick, which is enough since seconds rise by one each time.

@@ -96,11 +96,10 @@ public class StartupSettings : MonoBehaviour {
 		}
 		else
 		{
-			// Scans from the last listed screen mode downwards; the loop stops at 1, so the first
-			// mode is never tried.
+			// Scans from the last listed screen mode down to the first.
 			int i = Screen.resolutions.Length - 1;
 			bool found = false;
-			for (; i > 0; i--)
+			for (; i >= 0; i--)
 			{
 				if(ResolutionSupported(Screen.resolutions[i]))
 				{

@@ -26,12 +26,11 @@ public class StringReader
 
             ArrayList a = new ArrayList();
 
-            // Reads byte by byte into a boxed list; typeof(byte) in ToArray works because
-            // ReadByte's int result is boxed as int, so this cast must match the stored element
-            // type.
+            // Reads byte by byte into a boxed list; each int from ReadByte is stored as a byte, so
+            // that ToArray(typeof(byte)) matches the stored element type.
             for (int i = 0; i < fs.Length; i++)
             {
-                a.Add(fs.ReadByte());
+                a.Add((byte)fs.ReadByte());
             }
 
             fs.Close();

@@ -70,9 +70,7 @@ public class ThirdPartyIntro : MonoBehaviour {
     {
         foreach (String file in fileList)
         {
-            // GetFiles returns paths that already include the folder, and the URL prefixes
-            // "Branding/" again to them.
-            WWW wFile = new WWW("file://Branding/" + file);
+            WWW wFile = new WWW("file://" + file);
             // Each file is loaded in turn, so playback starts only after all files finish loading.
             yield return wFile;
 
