@@ -55,14 +55,19 @@ public class ScreenTests : Scene
         Assert.Equal(0f, Frame(animator.texture));
     }
 
+    static void Intro()
+    {
+        GameObject go = new GameObject("intro");
+        Add<AudioSource>(go);
+        Add<ThirdPartyIntro>(go);
+    }
+
     [Fact]
     public void IntroPlaysAMovieToItsEndThenLoadsStartupScene()
     {
         Directory.CreateDirectory("Branding");
         File.WriteAllText("Branding/logo.ogv", "movie");
-        GameObject go = new GameObject("intro");
-        Add<AudioSource>(go);
-        Add<ThirdPartyIntro>(go);
+        Intro();
         Run("wait 3");
         Assert.Contains("DrawTexture [0,0 1024x768] logo.ogv", Output);
         Assert.Contains("AudioSource intro plays logo.ogv", Output);
@@ -74,9 +79,7 @@ public class ScreenTests : Scene
     {
         Directory.CreateDirectory("Branding");
         File.WriteAllText("Branding/logo.png", "image");
-        GameObject go = new GameObject("intro");
-        Add<AudioSource>(go);
-        Add<ThirdPartyIntro>(go);
+        Intro();
         Assert.Contains("DrawTexture [0,0 1024x768] logo.png", Run(""));
         Run("key Escape");
         Assert.EndsWith("Application.LoadLevel StartupScene\n", Output);
@@ -86,9 +89,7 @@ public class ScreenTests : Scene
     [Fact]
     public void IntroWithoutBrandingFolderLoadsStartupSceneAtOnce()
     {
-        GameObject go = new GameObject("intro");
-        Add<AudioSource>(go);
-        Add<ThirdPartyIntro>(go);
+        Intro();
         Assert.Contains("Application.LoadLevel StartupScene", Output);
         Assert.False(PlayerLoop.running);
     }
