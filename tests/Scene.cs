@@ -12,7 +12,7 @@ public abstract class Scene : IDisposable
 {
     readonly TextWriter console = Console.Out;
     readonly StringWriter output = new StringWriter();
-    protected readonly string folder = Directory.CreateTempSubdirectory().FullName;
+    readonly string folder = Directory.CreateTempSubdirectory().FullName;
 
     protected Scene()
     {
