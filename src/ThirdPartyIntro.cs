@@ -134,7 +134,7 @@ public class ThirdPartyIntro : MonoBehaviour {
     void PlayVideo()
     {
         // If the movie isn't ready, playback does not start and bStartetPlaying stays false, so
-        // Update never advances past it.
+        // Update calls this again until it is.
         if(movie.isReadyToPlay)
         {
             movie.Play();
@@ -164,6 +164,9 @@ public class ThirdPartyIntro : MonoBehaviour {
 
     void Update()
     {
+        if (movie != null && !bStartetPlaying)
+            PlayVideo();
+
         //Check if movie was played
         if (bStartetPlaying && !movie.isPlaying)
         {
