@@ -108,9 +108,9 @@ public class TestRSA : MonoBehaviour {
 
     IEnumerator GetFile()
     {
-        // dataPath is trimmed to its parent folder: 6 characters drop "Assets" in the editor, 4
-        // drop "Data" on the Windows player path, and elsewhere everything from the first ".app"
-        // part on is dropped.
+        // dataPath is trimmed to its parent folder: 6 characters drop "Assets" in the editor, the
+        // last part ("Name_Data") is dropped on the Windows player path, and elsewhere everything
+        // from the first ".app" part on is dropped.
         string Path = Application.dataPath;
 
         if (Application.platform == RuntimePlatform.OSXEditor)
@@ -121,7 +121,7 @@ public class TestRSA : MonoBehaviour {
         }
         else if (Application.platform == RuntimePlatform.WindowsPlayer)
         {
-            Path = Path.Substring(0, Path.Length - 4);
+            Path = Path.Substring(0, Path.LastIndexOf('/') + 1);
         }
         else
         {
