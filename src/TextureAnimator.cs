@@ -14,12 +14,9 @@ public class TextureAnimator : MonoBehaviour
 
     public float TimeScale = 1;
 
-    /// <summary>
-    /// Instantiating a new GameObject leaves the template object in the scene as well as the copy.
-    /// </summary>
     public static TextureAnimator getTextureAnimator(Texture2D tex, int collums, int rows)
     {
-        GameObject newAnim = (GameObject)GameObject.Instantiate(new GameObject("TextureAnimator"));
+        GameObject newAnim = new GameObject("TextureAnimator");
         TextureAnimator Animator = (TextureAnimator)newAnim.AddComponent(typeof(TextureAnimator));
         Animator.setAnimator(tex, collums, rows);
 
