@@ -22,7 +22,7 @@ public class StringReader
 
         if (binary)
         {
-            FileStream fs = new FileStream(file, FileMode.Open);
+            FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
 
             ArrayList a = new ArrayList();
 
