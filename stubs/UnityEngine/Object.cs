@@ -12,25 +12,6 @@ namespace UnityEngine
         internal readonly int id = ++count;
 
         public string name { get; set; }
-
-        /// <summary>Copies a GameObject with shallow copies of its components, each woken anew.</summary>
-        public static Object Instantiate(Object original)
-        {
-            GameObject source = (GameObject)original;
-            GameObject copy = new GameObject(source.name + "(Clone)");
-            copy.active = source.active;
-            copy.transform.position = source.transform.position;
-            foreach (Component c in source.components)
-            {
-                if (c is Transform)
-                    continue;
-                Component clone = (Component)c.MemberwiseClone();
-                if (clone is MonoBehaviour)
-                    ((MonoBehaviour)clone).awoken = ((MonoBehaviour)clone).started = false;
-                copy.Attach(clone);
-            }
-            return copy;
-        }
     }
 
     public class Component : Object
