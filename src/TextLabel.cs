@@ -24,7 +24,7 @@ public class TextLabel : MonoBehaviour
         {
             // Scales all GUI by Screen.height / ScreenSize.y, so layout is authored for
             // ScreenSize.y pixels of height; ScreenSize.y must not be zero.
-            GUI.matrix = (Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(Screen.height / ScreenSize.y, Screen.height / ScreenSize.y, 1.0f)));
+            GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(Screen.height / ScreenSize.y, Screen.height / ScreenSize.y, 1.0f));
 
             Vector3 p = GUICamera.WorldToScreenPoint(this.transform.position);
             // Screen points count y from the bottom and GUI from the top, so y is flipped.
@@ -33,7 +33,7 @@ public class TextLabel : MonoBehaviour
             // Inverse scale turns the screen point back into authored units, so the label stays on
             // the object under the scaled matrix; e.g. authored 768 on a 1536-high screen halves
             // p.
-            p = (Vector3)(Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(ScreenSize.y / Screen.height, ScreenSize.y / Screen.height, 1.0f)) * p);
+            p = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(ScreenSize.y / Screen.height, ScreenSize.y / Screen.height, 1.0f)) * p;
 
             TextPosition.x = p.x;
             TextPosition.y = p.y;
