@@ -131,7 +131,6 @@ public class Clock
     public int getTimeInSeconds()
     {
         // Example: 1 h 2 min 3 s gives 3 + 120 + 3600 = 3723.
-        int n = seconds + minutes * 60 + hours * 60 * 60;
-        return n;
+        return seconds + minutes * 60 + hours * 60 * 60;
     }
 }

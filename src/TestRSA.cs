@@ -16,8 +16,7 @@ public class TestRSA : MonoBehaviour {
 
         for (int i = 0; i < 256; i++)
         {
-            byte b = (byte)i;
-            orig.Add(b);
+            orig.Add((byte)i);
         }
 
         RSATestSingleKeys((byte[])orig.ToArray(typeof(byte)));
