@@ -35,9 +35,9 @@ public class StringReader
 
             fs.Close();
 
-            byte[] playerstring1 = (byte[])a.ToArray(typeof(byte));
+            byte[] fileBytes = (byte[])a.ToArray(typeof(byte));
 
-            fileContent = System.Text.Encoding.UTF8.GetString(playerstring1);
+            fileContent = System.Text.Encoding.UTF8.GetString(fileBytes);
         }
         else
         {
