@@ -35,37 +35,37 @@ public class StartupSettings : MonoBehaviour {
 		switch (Application.systemLanguage)
 		{
 		case SystemLanguage.German:
-			PlayerPrefs.SetInt("Language", 1);
+			PlayerPrefs.SetInt("Language", (int)Languages.German);
 			break;
 		case SystemLanguage.English:
-			PlayerPrefs.SetInt("Language", 0);
+			PlayerPrefs.SetInt("Language", (int)Languages.English);
 			break;
 		case SystemLanguage.Russian:
-			PlayerPrefs.SetInt("Language", 2);
+			PlayerPrefs.SetInt("Language", (int)Languages.Russian);
 			break;
 		case SystemLanguage.Spanish:
-			PlayerPrefs.SetInt("Language", 3);
+			PlayerPrefs.SetInt("Language", (int)Languages.Spanish);
 			break;
 		case SystemLanguage.French:
-			PlayerPrefs.SetInt("Language", 4);
+			PlayerPrefs.SetInt("Language", (int)Languages.French);
 			break;
 		case SystemLanguage.Italian:
-			PlayerPrefs.SetInt("Language", 5);
+			PlayerPrefs.SetInt("Language", (int)Languages.Italian);
 			break;
 		case SystemLanguage.Dutch:
-			PlayerPrefs.SetInt("Language", 6);
+			PlayerPrefs.SetInt("Language", (int)Languages.Dutch);
 			break;
 		case SystemLanguage.Polish:
-			PlayerPrefs.SetInt("Language", 7);
+			PlayerPrefs.SetInt("Language", (int)Languages.Polish);
 			break;
 		case SystemLanguage.Portuguese:
-			PlayerPrefs.SetInt("Language", 8);
+			PlayerPrefs.SetInt("Language", (int)Languages.Portuguese);
 			break;
 		case SystemLanguage.Swedish:
-			PlayerPrefs.SetInt("Language", 10);
+			PlayerPrefs.SetInt("Language", (int)Languages.Swedish);
 			break;
 		default:
-			PlayerPrefs.SetInt("Language", 0);
+			PlayerPrefs.SetInt("Language", (int)Languages.English);
 			break;
 		}
 	}
